@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Init_Game : MonoBehaviour {
+
+	void Awake() {
+
+	}
+}
