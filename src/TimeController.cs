@@ -61,12 +61,15 @@ public class TimeController : MonoBehaviour {
 
 	// Routine function for count down
 	void _Timer() {
-		// The repeating call keeps firing. These checks stop the count during the lose screen and
-		// between missions.
+		// The repeating call keeps firing. These checks stop the count during the lose screen,
+		// between missions and while paused.
 		if ( loseCanvas.activeSelf )
 			return;
 
 		if ( CilinderMission.isAllowGetNewMission )
+			return;
+
+		if ( _isPause )
 			return;
 
 		--_limit;
@@ -117,8 +120,10 @@ public class TimeController : MonoBehaviour {
 	public void API_StartTimer() {
 		textTimer.color = new Color( 1.0f, 1.0f, 1.0f );
 		textTimer.text = string.Empty + _limit;
-		// First tick after 1 s. Calling this again adds a second repeat, so the count drops two
-		// per second.
+		// First tick after 1 s. Calling this again replaces the repeat and ends a pause, so the
+		// count drops one per second.
+		_isPause = false;
+		CancelInvoke( "_Timer" );
 		InvokeRepeating( "_Timer", 1, 1 );
 	}
 
