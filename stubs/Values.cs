@@ -37,8 +37,7 @@ namespace UnityEngine {
 		}
 
 		static float _Wrap( float angle ) {
-			angle %= 360.0f;
-			return angle < 0.0f ? angle + 360.0f : angle;
+			return ( angle % 360.0f + 360.0f ) % 360.0f;
 		}
 
 		// About z, then x, then y, the engine's order.

@@ -74,8 +74,9 @@ public class TownTests {
 
 	[Fact]
 	public void MissionZoneOffersItsMissionOnlyBetweenMissions() {
+		CilinderMission.currentMission = 0;
 		Engine.Enter( _town.mission.gameObject, _town.car );
-		Assert.Equal( 1, CilinderMission.currentMission );
+		Assert.True( CilinderMission.currentMission == 1 && _time.canvasMissionStart.activeSelf );
 		_town.StartMission( 1, 60 );
 		Engine.Enter( _town.mission.gameObject, _town.car );
 		Assert.False( _time.canvasMissionStart.activeSelf );
