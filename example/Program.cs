@@ -2,8 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The start: does the engine's part, laying out the scenes and playing them as a player does, and
-// prints what each step changed.
+// The start: lays out the scenes, plays them as a player does and prints each step.
 Garage garage = new Garage();
 garage.door.API_OpenGarageDoor();
 garage.camera.API_SetPosition2();

@@ -13,7 +13,7 @@ public class Garage {
 		Engine.Clear();
 		camera = new GameObject( "Main Camera" ).AddComponent<CameraScript>();
 		camera.transform.position = new Vector3( 960.0f, 305.0f, 1160.0f );
-		camera.transform.rotation = Quaternion.Euler( 10.0f, 150.0f, 0.0f );
+		camera.transform.rotation = Quaternion.Euler( -10.0f, 150.0f, 0.0f );
 		door = new GameObject( "GarageDoor" ).AddComponent<GarageDoor>();
 		door.transform.rotation = Quaternion.Euler( 0.0f, 90.0f, 0.0f );
 	}

@@ -45,9 +45,9 @@ public class CameraScript : MonoBehaviour {
 			float z = Mathf.SmoothDamp( transform.position.z, _positionAgainstDoor.z, ref smoothDampHelperZ, _smoothTime );
 			transform.position = new Vector3( x, y, z );
 
-			float angleX = Mathf.SmoothDamp( transform.rotation.eulerAngles.x, _angleAgainstDoor.x, ref smoothDampHelperAngleX, _smoothTime );
-			float angleY = Mathf.SmoothDamp( transform.rotation.eulerAngles.y, _angleAgainstDoor.y, ref smoothDampHelperAngleY, _smoothTime );
-			float angleZ = Mathf.SmoothDamp( transform.rotation.eulerAngles.z, _angleAgainstDoor.z, ref smoothDampHelperAngleZ, _smoothTime );
+			float angleX = Mathf.SmoothDampAngle( transform.rotation.eulerAngles.x, _angleAgainstDoor.x, ref smoothDampHelperAngleX, _smoothTime );
+			float angleY = Mathf.SmoothDampAngle( transform.rotation.eulerAngles.y, _angleAgainstDoor.y, ref smoothDampHelperAngleY, _smoothTime );
+			float angleZ = Mathf.SmoothDampAngle( transform.rotation.eulerAngles.z, _angleAgainstDoor.z, ref smoothDampHelperAngleZ, _smoothTime );
 			transform.rotation = Quaternion.Euler( angleX, angleY, angleZ );
 		}
 
@@ -57,9 +57,9 @@ public class CameraScript : MonoBehaviour {
 			float z = Mathf.SmoothDamp( transform.position.z, _positionAgainstMap.z, ref smoothDampHelperZ, _smoothTime2 );
 			transform.position = new Vector3( x, y, z );
 
-			float angleX = Mathf.SmoothDamp( transform.rotation.eulerAngles.x, _angleAgainstMap.x, ref smoothDampHelperAngleX, _smoothTime2 );
-			float angleY = Mathf.SmoothDamp( transform.rotation.eulerAngles.y, _angleAgainstMap.y, ref smoothDampHelperAngleY, _smoothTime2 );
-			float angleZ = Mathf.SmoothDamp( transform.rotation.eulerAngles.z, _angleAgainstMap.z, ref smoothDampHelperAngleZ, _smoothTime2 );
+			float angleX = Mathf.SmoothDampAngle( transform.rotation.eulerAngles.x, _angleAgainstMap.x, ref smoothDampHelperAngleX, _smoothTime2 );
+			float angleY = Mathf.SmoothDampAngle( transform.rotation.eulerAngles.y, _angleAgainstMap.y, ref smoothDampHelperAngleY, _smoothTime2 );
+			float angleZ = Mathf.SmoothDampAngle( transform.rotation.eulerAngles.z, _angleAgainstMap.z, ref smoothDampHelperAngleZ, _smoothTime2 );
 			transform.rotation = Quaternion.Euler( angleX, angleY, angleZ );
 		}
 	}

@@ -4,7 +4,6 @@ using System;
 namespace UnityEngine.Advertisements {
 
 	public enum ShowResult {
-		Failed,
 		Skipped,
 		Finished
 	}
@@ -16,9 +15,7 @@ namespace UnityEngine.Advertisements {
 
 	public static class Advertisement {
 
-		/// <summary>
-		/// What every video reports: watched to the end, unless a test sets another result.
-		/// </summary>
+		// Finished, unless a test sets another result.
 		public static ShowResult result = ShowResult.Finished;
 
 		public static void Show( string placementId, ShowOptions showOptions ) {

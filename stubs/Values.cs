@@ -86,6 +86,10 @@ namespace UnityEngine {
 			currentVelocity = ( currentVelocity - omega * push ) * decay;
 			return target + ( current - target + push ) * decay;
 		}
+
+		public static float SmoothDampAngle( float current, float target, ref float currentVelocity, float smoothTime ) {
+			return SmoothDamp( current, target + MathF.Round( ( current - target ) / 360.0f ) * 360.0f, ref currentVelocity, smoothTime );
+		}
 	}
 
 	public static class Time {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// The tests share the engine's static scene, so they run one at a time, each on a new layout.
+// The tests share the engine's static scene, so run one at a time.
 [assembly: CollectionBehavior( DisableTestParallelization = true )]
 
 public class GarageTests {
@@ -20,7 +20,7 @@ public class GarageTests {
 		_garage.camera.API_SetPosition2();
 		Engine.Play( 1.5f );
 		AssertNear( new Vector3( 967.19f, 302.718f, 1171.011f ), camera.position, 0.4f );
-		AssertNear( new Vector3( 0.0f, 180.0f, 0.0f ), camera.rotation.eulerAngles, 0.8f );
+		AssertNear( new Vector3( 360.0f, 180.0f, 0.0f ), camera.rotation.eulerAngles, 0.8f );
 		Vector3 end = camera.position;
 		Engine.Play( 1.0f );
 		Assert.Equal( end, camera.position );
