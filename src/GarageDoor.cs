@@ -12,9 +12,9 @@ public class GarageDoor : MonoBehaviour {
 	void Update() {
 		if ( _isOpenGarageDoor ) {
 			// Moves 4 units per second, so the 4-unit travel takes about 1 s.
-			float sqrSpeed = 2.0f * 2.0f * Time.deltaTime;
-			transform.Translate( 0, 0, sqrSpeed );
-			_garageDistance += sqrSpeed;
+			float step = 2.0f * 2.0f * Time.deltaTime;
+			transform.Translate( 0, 0, step );
+			_garageDistance += step;
 			// Checked after the step, so the door can overshoot by one frame's movement.
 			if ( _garageDistance > 4.0f )
 				_isOpenGarageDoor = false;
