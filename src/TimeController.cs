@@ -81,7 +81,7 @@ public class TimeController : MonoBehaviour {
 		if ( _limit < 11 )
 			textTimer.color = new Color( 0.8f, 0.15f, 0.15f );
 
-		textTimer.text = string.Empty + _limit;
+		textTimer.text = _limit.ToString();
 
 		// Time.timeScale 0 also halts this scaled-time InvokeRepeating until time is resumed.
 		if ( _limit < 1 )
@@ -100,7 +100,7 @@ public class TimeController : MonoBehaviour {
 	void _ResumeTimer() {
 		textTimer.color = new Color( 1.0f, 1.0f, 1.0f );
 		_limit = 40;
-		textTimer.text = string.Empty + _limit;
+		textTimer.text = _limit.ToString();
 		Time.timeScale = 1.0f;
 		loseCanvas.SetActive( false );
 	}
@@ -119,7 +119,7 @@ public class TimeController : MonoBehaviour {
 	/// </summary>
 	public void API_StartTimer() {
 		textTimer.color = new Color( 1.0f, 1.0f, 1.0f );
-		textTimer.text = string.Empty + _limit;
+		textTimer.text = _limit.ToString();
 		// First tick after 1 s. Calling this again replaces the repeat and ends a pause, so the
 		// count drops one per second.
 		_isPause = false;
@@ -154,7 +154,7 @@ public class TimeController : MonoBehaviour {
 		// API_SetLimit.
 		_limit = 120;
 		textTimer.color = new Color( 1.0f, 1.0f, 1.0f );
-		textTimer.text = string.Empty + _limit;
+		textTimer.text = _limit.ToString();
 	}
 
 	/// <summary>
@@ -169,7 +169,7 @@ public class TimeController : MonoBehaviour {
 
 		_limit = 120;
 		textTimer.color = new Color( 1.0f, 1.0f, 1.0f );
-		textTimer.text = string.Empty + _limit;
+		textTimer.text = _limit.ToString();
 
 		loseCanvas.SetActive( false );
 	}
